@@ -99,8 +99,10 @@ public class MainSceneManagerBase : SceneManager
         // Runs after every registration so each injected member can find the others.
         Container.InjectAll();
 
-        // Runs last, once all controllers have been injected.
+        // Runs once all controllers have been injected.
         PikachuGameController.Initialize(PikachuGame);
+        // The table views find the game's own table under this name.
+        Container.RegisterViewModel<PikachuTableViewModel>(PikachuGame.Table, "PikachuTable");
     }
 
     public override void Initialize()

@@ -10,6 +10,13 @@ public class PikachuGameController : PikachuGameControllerBase
 
     public override void InitializePikachuGame(PikachuGameViewModel game)
     {
+        game.Table = PikachuTableController.CreatePikachuTable();
+
+        // What was saved last time is read back before the subscriptions below can save over it.
+        game.BestScore = PlayerPrefs.GetInt(PreferenceIds.BEST_SCORE, 0);
+        game.BestLevelIndex = PlayerPrefs.GetInt(PreferenceIds.BEST_LEVEL_INDEX, 0);
+        game.SoundOn = PlayerPrefs.GetInt(PreferenceIds.IS_SOUND_ON, 1) == 1;
+
         // Game over fires only below zero, so play continues at zero hearts.
         game.HeatPointProperty
             .Where(heart => heart < 0)
@@ -161,6 +168,13 @@ public class PikachuGameController : PikachuGameControllerBase
         base.OpenPopup(pikachuGame, state);
 
         pikachuGame.CurrentPopup = state;
+    }
+
+    public override void GameOver(PikachuGameViewModel game)
+    {
+        base.GameOver(game);
+
+        OnGameOver(game);
     }
 
     void OnGameOver(PikachuGameViewModel game)

@@ -14,6 +14,15 @@ public abstract class PikachuTableViewBase : ViewBase
     [UFGroup("View Model Properties"), HideInInspector]
     public bool _IsVisible;
 
+    public override string DefaultIdentifier
+    {
+        get
+        {
+            // Matches the name the scene manager registers the game's table under.
+            return "PikachuTable";
+        }
+    }
+
     public override Type ViewModelType
     {
         get
