@@ -109,8 +109,9 @@ public class PikachuGameController : PikachuGameControllerBase
             Level gameLevel = Configs.LEVELS [game.LevelIndex];
             this.ExecuteCommand(game.Table.Generate, gameLevel);
 
-            game.LeftTime = gameLevel.TotalTime;
+            // TotalTime first: the HUD's slider divides LeftTime by it.
             game.TotalTime = gameLevel.TotalTime;
+            game.LeftTime = gameLevel.TotalTime;
 
             // This must follow the LeftTime reset, because a negative time left over from before
             // would fail TakeWhile on the first tick.

@@ -5,22 +5,6 @@ using Xunit;
 
 public class BoardTests : SceneTest
 {
-    /// <summary>Lays a board through Restore: one string a row from y = 0, a digit a tile's type, '.' no tile.</summary>
-    static void Lay(PikachuGameViewModel game, string rows)
-    {
-        var lines = rows.Split('|');
-        var saved = new SavedGame(game) { Size = new VectorTable(lines[0].Length, lines.Length) };
-        saved.Animals.Clear();
-        for (int y = 0; y < lines.Length; ++y)
-            for (int x = 0; x < lines[y].Length; ++x)
-                if (lines[y][x] != '.')
-                    saved.Animals.Add(new SavedGame.SavedAnimal { Type = lines[y][x] - '0', Position = new VectorTable(x, y) });
-        game.Table.Restore.Execute(saved);
-    }
-
-    static AnimalViewModel Tile(PikachuGameViewModel game, int x, int y) =>
-        game.Table.Animals.Single(a => a.Position.x == x && a.Position.y == y);
-
     static string Way(PikachuGameViewModel game) => string.Join(" ", game.Table.MatchedWay.Positions);
 
     [Fact]

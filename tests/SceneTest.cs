@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,22 @@ public abstract class SceneTest : IDisposable
         root.SetActive(true);
         return GameManager.Container.Resolve<PikachuGameViewModel>("PikachuGame");
     }
+
+    /// <summary>Lays a board through Restore: one string a row from y = 0, a digit a tile's type, '.' no tile.</summary>
+    protected static void Lay(PikachuGameViewModel game, string rows)
+    {
+        var lines = rows.Split('|');
+        var saved = new SavedGame(game) { Size = new VectorTable(lines[0].Length, lines.Length) };
+        saved.Animals.Clear();
+        for (int y = 0; y < lines.Length; ++y)
+            for (int x = 0; x < lines[y].Length; ++x)
+                if (lines[y][x] != '.')
+                    saved.Animals.Add(new SavedGame.SavedAnimal { Type = lines[y][x] - '0', Position = new VectorTable(x, y) });
+        game.Table.Restore.Execute(saved);
+    }
+
+    protected static AnimalViewModel Tile(PikachuGameViewModel game, int x, int y) =>
+        game.Table.Animals.Single(a => a.Position.x == x && a.Position.y == y);
 
     protected static void Wait(float seconds)
     {

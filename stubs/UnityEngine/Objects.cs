@@ -80,7 +80,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (!components.Any(required.type.IsInstanceOfType))
+                if (GetComponent(required.type) == null)
                     AddComponent(required.type);
             var component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
@@ -90,6 +90,8 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
+
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
         /// <summary>Calls the method on every behaviour of an active object.</summary>
         public void SendMessage(string methodName)
@@ -124,6 +126,8 @@ namespace UnityEngine
         public Vector3 position => parent == null ? localPosition : parent.position + localPosition;
 
         public int childCount => children.Count;
+
+        public Transform GetChild(int index) => children[index];
 
         public Transform Find(string name) => children.FirstOrDefault(child => child.gameObject.name == name);
 
