@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Scene manager for the main scene. It owns the game view model and the four controllers,
+/// Scene manager for the main scene. It owns the game and play service view models and their controllers,
 /// registers them in the container and starts the game.
 /// </summary>
 public class MainSceneManagerBase : SceneManager
@@ -16,6 +16,10 @@ public class MainSceneManagerBase : SceneManager
     private PikachuTableController _PikachuTableController;
 
     private MatchedWayController _MatchedWayController;
+
+    private MyPlayServiceViewModel _MyPlayService;
+
+    private MyPlayServiceController _MyPlayServiceController;
     public MainSceneManagerSettings _MainSceneManagerSettings = new MainSceneManagerSettings();
 
     /// <summary>
@@ -86,6 +90,30 @@ public class MainSceneManagerBase : SceneManager
         set { _MatchedWayController = value; }
     }
 
+    [Inject("MyPlayService")]
+    public virtual MyPlayServiceViewModel MyPlayService
+    {
+        get
+        {
+            if (_MyPlayService == null)
+                _MyPlayService = CreateInstanceViewModel<MyPlayServiceViewModel>(MyPlayServiceController, "MyPlayService");
+            return _MyPlayService;
+        }
+        set { _MyPlayService = value; }
+    }
+
+    [Inject]
+    public virtual MyPlayServiceController MyPlayServiceController
+    {
+        get
+        {
+            if (_MyPlayServiceController == null)
+                _MyPlayServiceController = new MyPlayServiceController {Container = Container};
+            return _MyPlayServiceController;
+        }
+        set { _MyPlayServiceController = value; }
+    }
+
     public override void Setup()
     {
         base.Setup();
@@ -96,6 +124,8 @@ public class MainSceneManagerBase : SceneManager
         Container.RegisterController(AnimalController);
         Container.RegisterController(PikachuTableController);
         Container.RegisterController(MatchedWayController);
+        Container.RegisterViewModel<MyPlayServiceViewModel>(MyPlayService, "MyPlayService");
+        Container.RegisterController(MyPlayServiceController);
         // Runs after every registration so each injected member can find the others.
         Container.InjectAll();
 
@@ -103,6 +133,9 @@ public class MainSceneManagerBase : SceneManager
         PikachuGameController.Initialize(PikachuGame);
         // The table views find the game's own table under this name.
         Container.RegisterViewModel<PikachuTableViewModel>(PikachuGame.Table, "PikachuTable");
+        // Cast so that Initialize(ViewModel) runs InitializeMyPlayService; the typed overload is
+        // a separate, empty command.
+        MyPlayServiceController.Initialize((ViewModel)MyPlayService);
     }
 
     public override void Initialize()
