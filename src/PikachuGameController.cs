@@ -69,7 +69,7 @@ public class PikachuGameController : PikachuGameControllerBase
         base.NewGame(game);
 
         // NextLevel adds one before loading, so -1 starts the first level.
-        this.PlayFromLevel(game, -1);
+        this.PlayFromLevel(game, -1, true);
     }
 
 	public override void NewGameFrom(PikachuGameViewModel game, int levelIndex)
@@ -77,17 +77,17 @@ public class PikachuGameController : PikachuGameControllerBase
 		base.NewGameFrom(game, levelIndex);
 
         // One less, so NextLevel lands exactly on levelIndex.
-        this.PlayFromLevel(game, levelIndex - 1);
+        this.PlayFromLevel(game, levelIndex - 1, false);
 	}
 
-    void PlayFromLevel(PikachuGameViewModel game, int levelIndex)
+    void PlayFromLevel(PikachuGameViewModel game, int levelIndex, bool isNewGame)
     {
         this.ExecuteCommand(game.Table.Clean);
 
         game.LevelIndex = levelIndex;
         game.Score = 0;
-        // A fresh game gets 15 hearts, while starting from a chosen level gets 3.
-        game.HeatPoint = levelIndex == -1 ? 15 : 3;
+        // A fresh game gets 15 hearts, while starting from a chosen level, the first included, gets 3.
+        game.HeatPoint = isNewGame ? 15 : 3;
         game.IsPaused = false;
         game.GameState = GameState.Playing;
         game.Table.IsVisible = true;

@@ -41,6 +41,10 @@ public class GameTests : SceneTest
         Assert.Equal(3, game.HeatPoint);
         Assert.Equal(560, game.LeftTime);
         Assert.Equal(4, PlayerPrefs.GetInt(PreferenceIds.BEST_LEVEL_INDEX));
+
+        game.NewGameFrom.Execute(0);
+        Assert.Equal(0, game.LevelIndex);
+        Assert.Equal(3, game.HeatPoint);
     }
 
     [Fact]
