@@ -18,7 +18,7 @@ public class PickLevelView : PickLevelViewViewBase
 	/// <summary>
 	/// The parameter is the highest unlocked zero-based index; every button after it is locked.
 	/// </summary>
-	private void UpdateStateButtons(int _UnlockedLevelIndex)
+	private void UpdateStateButtons(int unlockedLevelIndex)
 	{
 		// Sprite names are numeric strings starting at this index.
 		int topmostMonsterIndex = 35;
@@ -45,7 +45,7 @@ public class PickLevelView : PickLevelViewViewBase
 			var lockSprite = levelButton.transform.Find("Lock").gameObject;
 			// Buttons are matched to levels by array position, so LevelButtons must be ordered by
 			// level.
-			if (i <= _UnlockedLevelIndex)
+			if (i <= unlockedLevelIndex)
 			{
 				buttonSprite.spriteName = "circle_blue";
 				monsterSprite.color = Color.white;

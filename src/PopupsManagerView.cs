@@ -117,22 +117,22 @@ public class PopupsManagerView : PopupsManagerViewViewBase
 	private void UpdateActivePopups()
 	{
 		// Reads the model rather than the handler argument, so any call shows the current state.
-		var _CurrentPopupState = PikachuGame.CurrentPopup;
+		var currentPopup = PikachuGame.CurrentPopup;
 		
 		// Each popup is toggled explicitly so switching states also hides the previous one.
-		ShadowImage.SetActive(_CurrentPopupState != PopupState.None);
+		ShadowImage.SetActive(currentPopup != PopupState.None);
 		
-		WelcomePopup.SetActive(_CurrentPopupState == PopupState.Welcome);
-		LevelUpPopup.SetActive(_CurrentPopupState == PopupState.LevelUp);
-		GameOverPopup.SetActive(_CurrentPopupState == PopupState.GameOver);
+		WelcomePopup.SetActive(currentPopup == PopupState.Welcome);
+		LevelUpPopup.SetActive(currentPopup == PopupState.LevelUp);
+		GameOverPopup.SetActive(currentPopup == PopupState.GameOver);
 
-		ConfirmQuitPopup.SetActive(_CurrentPopupState == PopupState.ConfirmQuit);
-		ConfirmShufflePopup.SetActive(_CurrentPopupState == PopupState.ConfirmShuffle);
-		ConfirmSuggestPopup.SetActive(_CurrentPopupState == PopupState.ConfirmSuggest);
-		ConfirmMoreTimePopup.SetActive(_CurrentPopupState == PopupState.ConfirmMoreTime);
-		PausedPopup.SetActive(_CurrentPopupState == PopupState.Paused);
-		HighScorePopup.SetActive(_CurrentPopupState == PopupState.HighScores);
-		PickLevelPopup.SetActive(_CurrentPopupState == PopupState.PickLevel);
+		ConfirmQuitPopup.SetActive(currentPopup == PopupState.ConfirmQuit);
+		ConfirmShufflePopup.SetActive(currentPopup == PopupState.ConfirmShuffle);
+		ConfirmSuggestPopup.SetActive(currentPopup == PopupState.ConfirmSuggest);
+		ConfirmMoreTimePopup.SetActive(currentPopup == PopupState.ConfirmMoreTime);
+		PausedPopup.SetActive(currentPopup == PopupState.Paused);
+		HighScorePopup.SetActive(currentPopup == PopupState.HighScores);
+		PickLevelPopup.SetActive(currentPopup == PopupState.PickLevel);
 
 		// Runs on every popup change, including closing all popups.
 		AskRatePopup.CheckToShow();
