@@ -106,7 +106,7 @@ public class HudGame : HudGameViewBase
 	    {
             // Example: 125 seconds gives "02 : 05"; minutes are padded only to two digits, so 6000
             // seconds shows "100 : 00".
-            int minutes = (int) (seconds / 60);
+            int minutes = seconds / 60;
             string minutesStr = minutes.ToString();
             string secondsStr = (seconds % 60).ToString();
             if (minutesStr.Length == 1)

@@ -16,8 +16,7 @@ public class TableView : TableViewViewBase
     public override ViewBase CreateAnimalsView(AnimalViewModel item)
     {
         // Each animal model is shown by instantiating the "Animal" view prefab.
-        var animal = InstantiateView("Animal", item);
-        return animal;
+        return InstantiateView("Animal", item);
     }
 
     public override void AnimalsAdded(ViewBase item)
